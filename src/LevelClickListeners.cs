@@ -254,6 +254,7 @@ public class LevelClickListeners : MonoBehaviour
 			return;
 		}
 		StaticVariables.LevelCounter = 10;
+		PlayerPrefs.SetInt("SelectedLevel", 10);
 		Application.LoadLevel("Levels");
 		AdManager.instence.ShowInterstitial();
 	}
