@@ -67,8 +67,7 @@ using UnityEngine;
             RateUs.GetComponent<DialogButton>().TouchDown_Click_Event += new System.Action<GameObject>(RateUsClickListener);
             RateUs.GetComponent<DialogButton>().TouchUp_Click_Event += new System.Action<GameObject>(RateUsUpClickListener);
 
-            // The icon is chosen once here. The toggles below flip the flag without swapping the
-            // sprite.
+            // The icon is chosen here, and again by the toggles below with the music.
             if (StaticVariables.soundsEnabled)
             {
 
@@ -97,6 +96,8 @@ using UnityEngine;
         {
 
             StaticVariables.soundsEnabled = !StaticVariables.soundsEnabled;
+            mAudioScript.playMusic(StaticVariables.soundsEnabled ? -1 : -2);
+            Sound.GetComponent<SpriteRenderer>().sprite = Resources.Load(StaticVariables.soundsEnabled ? "Sound" : "Mute", typeof(Sprite)) as Sprite;
 
         }
 
@@ -136,7 +137,7 @@ using UnityEngine;
         public void SoundBtnClick()
         {
 
-            StaticVariables.soundsEnabled = !StaticVariables.soundsEnabled;
+            SoundClickListener(Sound);
 
         }
 
