@@ -128,13 +128,15 @@ public static class Player
 		{
 			line += ", texture " + (renderer.material.mainTexture ? renderer.material.mainTexture.name : "none") + ", colour " + renderer.material.color;
 		}
-		if (o.GetComponent<Collider>() != null)
+		Collider collider = o.GetComponent<Collider>();
+		Animation animation = o.GetComponent<Animation>();
+		if (collider != null)
 		{
-			line += ", collider " + (o.GetComponent<Collider>().enabled ? "on" : "off");
+			line += ", collider " + (collider.enabled ? "on" : "off");
 		}
-		if (o.GetComponent<Animation>() != null)
+		if (animation != null)
 		{
-			line += ", animation " + (o.GetComponent<Animation>().lastPlayed ?? "none");
+			line += ", animation " + (animation.lastPlayed ?? "none");
 		}
 		AudioSource[] sources = o.GetComponents<AudioSource>();
 		if (sources.Length > 0)
