@@ -153,7 +153,7 @@ using UnityEngine;
                 }
                 else
                 {
-                    exitClassObject.Call("ShowExitDialog");
+                    Application.Quit();
                 }
 
             }

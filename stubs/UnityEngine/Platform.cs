@@ -127,6 +127,11 @@ namespace UnityEngine
 		{
 			Console.WriteLine("OpenURL " + url);
 		}
+
+		public static void Quit()
+		{
+			Console.WriteLine("Quit");
+		}
 	}
 
 	/// <summary>Kept in PlayerPrefs.txt (key=value lines) in the working folder: read at first use, written on each change.</summary>
