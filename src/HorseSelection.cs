@@ -19,43 +19,41 @@ using UnityEngine;
             // The lerps in Update scale by Time.deltaTime, so a timeScale of 0 would freeze them.
             Time.timeScale = 1;
             isLerp = true;
-            Select.GetComponent<DialogButton>().TouchDown_Click_Event += new System.Action<GameObject>(SelectUsClickListener);
-            Select.GetComponent<DialogButton>().TouchUp_Click_Event += new System.Action<GameObject>(SelectClickListener);
-            Back.GetComponent<DialogButton>().TouchDown_Click_Event += new System.Action<GameObject>(BackUsClickListener);
-            Back.GetComponent<DialogButton>().TouchUp_Click_Event += new System.Action<GameObject>(BackClickListener);
-            Forward.GetComponent<DialogButton>().TouchDown_Click_Event += new System.Action<GameObject>(ForwardUsClickListener);
-            Forward.GetComponent<DialogButton>().TouchUp_Click_Event += new System.Action<GameObject>(ForwardClickListener);
-            // The handler names are swapped compared with the other buttons, but the pattern
-            // matches: down plays the click, up changes HorseId.
+            Select.GetComponent<DialogButton>().TouchDown_Click_Event += new System.Action<GameObject>(SelectClickListener);
+            Select.GetComponent<DialogButton>().TouchUp_Click_Event += new System.Action<GameObject>(SelectUpClickListener);
+            Back.GetComponent<DialogButton>().TouchDown_Click_Event += new System.Action<GameObject>(BackClickListener);
+            Back.GetComponent<DialogButton>().TouchUp_Click_Event += new System.Action<GameObject>(BackUpClickListener);
+            Forward.GetComponent<DialogButton>().TouchDown_Click_Event += new System.Action<GameObject>(ForwardClickListener);
+            Forward.GetComponent<DialogButton>().TouchUp_Click_Event += new System.Action<GameObject>(ForwardUpClickListener);
             Backward.GetComponent<DialogButton>().TouchDown_Click_Event += new System.Action<GameObject>(BackwardClickListener);
-            Backward.GetComponent<DialogButton>().TouchUp_Click_Event += new System.Action<GameObject>(BackwardUsUpClickListener);
+            Backward.GetComponent<DialogButton>().TouchUp_Click_Event += new System.Action<GameObject>(BackwardUpClickListener);
 
             mAudioScript = GameObject.Find("Main Camera").GetComponent<AudioScript>();
             mAudioScript.playMusic(-1);
 
         }
-        private void BackUsClickListener(GameObject sender)
+        private void BackClickListener(GameObject sender)
         {
             mAudioScript.playButtonClickSound();
         }
-        private void BackClickListener(GameObject sender)
+        private void BackUpClickListener(GameObject sender)
         {
             Application.LoadLevel("MainMenuScene");
         }
-        private void SelectUsClickListener(GameObject sender)
+        private void SelectClickListener(GameObject sender)
         {
             mAudioScript.playButtonClickSound();
         }
-        private void SelectClickListener(GameObject sender)
+        private void SelectUpClickListener(GameObject sender)
         {
             Application.LoadLevel("ModeSelection");
 
         }
-        private void ForwardUsClickListener(GameObject sender)
+        private void ForwardClickListener(GameObject sender)
         {
             mAudioScript.playButtonClickSound();
         }
-        private void ForwardClickListener(GameObject sender)
+        private void ForwardUpClickListener(GameObject sender)
         {
             // There is no bound check here. HorseId stays in 1..3 only because Update hides
             // Forward at 3.
@@ -67,7 +65,7 @@ using UnityEngine;
             mAudioScript.playButtonClickSound();
         }
 
-        private void BackwardUsUpClickListener(GameObject sender)
+        private void BackwardUpClickListener(GameObject sender)
         {
             // Likewise, Backward is hidden at 1 so this cannot go below 1.
             StaticVariables.HorseId--;
