@@ -14,37 +14,37 @@ public class LevelClickListeners : MonoBehaviour
 		this.isLerp = true;
 		// A missing key reads as 0. A fresh install therefore gets one unlocked level, which is
 		// saved back at once.
-		int num = PlayerPrefs.GetInt("UnlockedLevels");
-		if (num == 0)
+		int unlockedLevels = PlayerPrefs.GetInt("UnlockedLevels");
+		if (unlockedLevels == 0)
 		{
-			num = 1;
-			PlayerPrefs.SetInt("UnlockedLevels", num);
+			unlockedLevels = 1;
+			PlayerPrefs.SetInt("UnlockedLevels", unlockedLevels);
 		}
-		GameObject gameObject = GameObject.Find("DarkButtons");
-		// Hides the first num dark overlays so unlocked levels show their bright button.
-		// DarkButtons needs at least num children in level order.
-		for (int i = 0; i < num; i++)
+		GameObject darkButtons = GameObject.Find("DarkButtons");
+		// Hides the dark overlay of each unlocked level so it shows its bright button. DarkButtons
+		// needs at least that many children in level order.
+		for (int i = 0; i < unlockedLevels; i++)
 		{
-			GameObject gameObject2 = gameObject.transform.GetChild(i).gameObject;
-			if (i < num)
+			GameObject darkButton = darkButtons.transform.GetChild(i).gameObject;
+			if (i < unlockedLevels)
 			{
-				gameObject2.SetActive(false);
+				darkButton.SetActive(false);
 			}
 		}
-		GameObject gameObject3 = GameObject.Find("BrightButtons");
+		GameObject brightButtons = GameObject.Find("BrightButtons");
 		int j = 0;
 		// Bright buttons past the unlocked count lose their collider, so raycasts miss them and
 		// they cannot be pressed. BrightButtons needs MaxLevels children in level order.
 		while (j < StaticVariables.MaxLevels)
 		{
-			GameObject gameObject4 = gameObject3.transform.GetChild(j).gameObject;
-			if (j < num)
+			GameObject brightButton = brightButtons.transform.GetChild(j).gameObject;
+			if (j < unlockedLevels)
 			{
-				gameObject4.GetComponent<BoxCollider>().enabled = true;
+				brightButton.GetComponent<BoxCollider>().enabled = true;
 			}
 			else
 			{
-				gameObject4.GetComponent<BoxCollider>().enabled = false;
+				brightButton.GetComponent<BoxCollider>().enabled = false;
 			}
 			j++;
 		}
