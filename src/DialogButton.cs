@@ -38,7 +38,7 @@ public class DialogButton : MonoBehaviour
 		this.px = base.transform.localScale.x;
 		this.py = base.transform.localScale.y;
 		// Requires a SpriteRenderer on the same object.
-		this.render = (SpriteRenderer)base.gameObject.GetComponent<SpriteRenderer>().GetComponent<Renderer>();
+		this.render = base.gameObject.GetComponent<SpriteRenderer>();
 	}
 
 	public void SetActive(bool s)
@@ -271,18 +271,17 @@ public class DialogButton : MonoBehaviour
 	/// </summary>
 	public void makeMultiresolution(bool MultiresScale, bool MultiresPosition)
 	{
-		float num = (float)Screen.width;
-		float num2 = (float)Screen.height;
-		float x = base.transform.localScale.x;
-		float x2 = x * (float)this.DefaultScreenHeight / (float)this.DefaultScreenWidth * num / num2;
+		float screenWidth = Screen.width;
+		float screenHeight = Screen.height;
+		float scaleX = base.transform.localScale.x * this.DefaultScreenHeight / this.DefaultScreenWidth * screenWidth / screenHeight;
 		if (MultiresScale)
 		{
-			base.transform.localScale = new Vector3(x2, base.transform.localScale.y, base.transform.localScale.z);
+			base.transform.localScale = new Vector3(scaleX, base.transform.localScale.y, base.transform.localScale.z);
 		}
 		if (MultiresPosition)
 		{
-			float x3 = base.transform.localPosition.x * (float)this.DefaultScreenHeight / (float)this.DefaultScreenWidth * num / num2;
-			base.transform.localPosition = new Vector3(x3, base.transform.localPosition.y, base.transform.localPosition.z);
+			float positionX = base.transform.localPosition.x * this.DefaultScreenHeight / this.DefaultScreenWidth * screenWidth / screenHeight;
+			base.transform.localPosition = new Vector3(positionX, base.transform.localPosition.y, base.transform.localPosition.z);
 		}
 	}
 
