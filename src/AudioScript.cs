@@ -24,9 +24,9 @@ public class AudioScript : MonoBehaviour
 	{
 		this.bgMusicAudioSource = this.getAudioSource(this.bgMusic, true, true, 0.5f);
 		this.horseStandSource = this.getAudioSource(this.horseStandClip, false, false, 1f);
-		this.snorSource = this.getAudioSource(this.SniffClip, false, false, 0.3f);
-		this.snorSource2 = this.getAudioSource(this.kickGroundClip, false, false, 0.3f);
-		this.snorSource4 = this.getAudioSource(this.lookAroundClip, false, false, 1f);
+		this.sniffSource = this.getAudioSource(this.SniffClip, false, false, 0.3f);
+		this.kickGroundSource = this.getAudioSource(this.kickGroundClip, false, false, 0.3f);
+		this.lookAroundSource = this.getAudioSource(this.lookAroundClip, false, false, 1f);
 		this.eatingSource = this.getAudioSource(this.eatingClip, false, false, 0.5f);
 		this.trotClipSource = this.getAudioSource(this.trotClip, false, false, 0.1f);
 		this.walkSource = this.getAudioSource(this.walkClip, false, false, 0.1f);
@@ -60,15 +60,15 @@ public class AudioScript : MonoBehaviour
 			}
 			else if (animation == 1)
 			{
-				this.snorSource.Play();
+				this.sniffSource.Play();
 			}
 			else if (animation == 3)
 			{
-				this.snorSource2.Play();
+				this.kickGroundSource.Play();
 			}
 			else if (animation == 4)
 			{
-				this.snorSource4.Play();
+				this.lookAroundSource.Play();
 			}
 			else if (animation == 2)
 			{
@@ -166,15 +166,15 @@ public class AudioScript : MonoBehaviour
 
 	public AudioClip SniffClip;
 
-	private AudioSource snorSource;
+	private AudioSource sniffSource;
 
 	public AudioClip kickGroundClip;
 
-	private AudioSource snorSource2;
+	private AudioSource kickGroundSource;
 
 	public AudioClip lookAroundClip;
 
-	private AudioSource snorSource4;
+	private AudioSource lookAroundSource;
 
 	public AudioClip eatingClip;
 
