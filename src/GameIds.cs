@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class GameIds : MonoBehaviour {
 
-	public const string ChartbostAppIdAndroid = "YOUR_CHARTBOOST_APP_ID_ANDROID";	
+	public const string ChartboostAppIdAndroid = "YOUR_CHARTBOOST_APP_ID_ANDROID";	
 	public const string ChartboostAppSignatureAndroid = "YOUR_CHARTBOOST_APP_SIGNATURE_ANDROID";
 	public const string ChartboostAppIdIOS = "YOUR_CHARTBOOST_APP_ID_IOS";
 	public const string ChartboostAppSignatureIOS = "YOUR_CHARTBOOST_APP_SIGNATURE_IOS";
